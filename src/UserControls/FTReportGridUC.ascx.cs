@@ -1689,4 +1689,152 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
         set { ViewState["FkCpty"] = value; }
         get { return (ViewState["FkCpty"] == null) ? "False" : ViewState["FkCpty"].ToString(); }
     }
+
+    #region Grid binding, paging and export
+    public event EventHandler<GridViewPageEventArgs> gvPageEvent;
+    public event EventHandler<GridViewRowEventArgs> gvRowEvent;
+    public event EventHandler<ImageClickEventArgs> gvExportEvent;
+    public event EventHandler<EventArgs> gvEmailEvent;
+
+    public GridView ReportGrid
+    {
+        get { return grdView; }
+    }
+
+    /// <summary>
+    /// Set while the grid is bound for an export: the whole report, without the pager.
+    /// </summary>
+    public bool ExcelClick
+    {
+        set { ViewState["ExcelClick"] = value; }
+        get { return (ViewState["ExcelClick"] == null) ? false : (bool)ViewState["ExcelClick"]; }
+    }
+
+    public int BorderWidth
+    {
+        set { grdView.BorderWidth = Unit.Pixel(value); }
+        get { return (int)grdView.BorderWidth.Value; }
+    }
+
+    public Unit Width
+    {
+        set { grdView.Width = value; }
+        get { return grdView.Width; }
+    }
+
+    public String GridFooterCss
+    {
+        set { ViewState["GridFooterCss"] = value; grdView.FooterStyle.CssClass = value; }
+        get { return (String)ViewState["GridFooterCss"]; }
+    }
+
+    public void BindReportGrid(DataTable dtReport)
+    {
+        DT = dtReport;
+        GridBind();
+    }
+
+    /// <summary>
+    /// Binds DT with the settings the page has set. ShowFooter is read only when the page set it,
+    /// and GridPageSize only when GridPaging is on.
+    /// </summary>
+    public void GridBind()
+    {
+        DataTable dtReport = DT;
+        if (dtReport != null && dtReport.TableName == "")
+        {
+            // A DataTable without a name cannot be serialized into ViewState.
+            dtReport.TableName = FTTableName;
+        }
+        grdView.AllowPaging = GridPaging && !ExcelClick;
+        if (grdView.AllowPaging)
+        {
+            grdView.PageSize = GridPageSize;
+        }
+        grdView.ShowFooter = (ViewState["ShowFooter"] != null && ShowFooter) || (ShowSummary == 1 && RowSummaryColumns != null);
+        grdView.DataSource = dtReport;
+        grdView.DataBind();
+        grdView.Visible = true;
+        lblNorecords.Visible = dtReport == null || dtReport.Rows.Count == 0;
+        divExport.Visible = ViewControls;
+        imgExport.Visible = CSVReport;
+        btnEmail.Visible = EmailReport;
+        divCount.Visible = CustomPaging;
+    }
+
+    /// <summary>
+    /// Hides the shown report until the grid is bound again.
+    /// </summary>
+    public void HideControl()
+    {
+        grdView.Visible = false;
+        lblNorecords.Visible = false;
+    }
+
+    /// <summary>
+    /// Hides the additional (footer) row of the bound grid.
+    /// </summary>
+    public void HideAddnlRow()
+    {
+        grdView.ShowFooter = false;
+    }
+
+    /// <summary>
+    /// Sends the rendered report to the browser as the Excel download fileName.xls.
+    /// </summary>
+    public void ExportReportGrid(StringWriter swReport, DataTable dtReport, string strFileName)
+    {
+        Response.Clear();
+        Response.ContentType = "application/vnd.ms-excel";
+        Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName + ".xls");
+        Response.Write(swReport.ToString());
+        Response.Flush();
+        Response.SuppressContent = true;
+        Context.ApplicationInstance.CompleteRequest();
+    }
+
+    /// <summary>
+    /// With ShowSummary 1 the footer row carries the totals of the RowSummaryColumns.
+    /// </summary>
+    protected void grdView_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.Footer && ShowSummary == 1 && RowSummaryColumns != null)
+        {
+            foreach (string strColumn in RowSummaryColumns)
+            {
+                e.Row.Cells[DT.Columns.IndexOf(strColumn)].Text = CommonMethods.FormatNumber(Convert.ToDouble(DT.Compute("Sum([" + strColumn + "])", "")), 2);
+            }
+        }
+        if (gvRowEvent != null)
+        {
+            gvRowEvent(this, e);
+        }
+    }
+
+    protected void grdView_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    {
+        grdView.PageIndex = e.NewPageIndex;
+        GridBind();
+        if (gvPageEvent != null)
+        {
+            gvPageEvent(this, e);
+        }
+    }
+
+    protected void imgExport_Click(object sender, ImageClickEventArgs e)
+    {
+        if (gvExportEvent != null)
+        {
+            gvExportEvent(this, e);
+        }
+    }
+
+    protected void btnEmail_Click(object sender, EventArgs e)
+    {
+        if (gvEmailEvent != null)
+        {
+            gvEmailEvent(this, e);
+        }
+    }
+    #endregion
 }

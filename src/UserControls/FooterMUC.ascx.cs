@@ -38,8 +38,8 @@ public partial class UserControls_FooterMUC : System.Web.UI.UserControl
     {
         if (!IsPostBack)
         {
-            // The session value is cast to FooterPageType, so a missing entry throws here.
-            switch (FTEnumHelper.SplitEnum((FooterPageType)Session[SessionHelper.CurrentFooterPageType]))
+            // The session value is cast to FTEnum.FooterPageType, so a missing entry throws here.
+            switch (FTEnumHelper.SplitEnum((FTEnum.FooterPageType)Session[SessionHelper.CurrentFooterPageType]))
             {
                 case (int)PageFooter.RoDiClearingMemberApp:
                     LnkWhatsNew.Visible = false;

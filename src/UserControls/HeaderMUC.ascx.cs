@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
+using FT;
 using FT.TradingBL;
 using FT.GenericBL;
 using FTWebCommon;
@@ -12,6 +13,11 @@ using ComplianceBL;
 public partial class UserControls_HeaderMUC : System.Web.UI.UserControl
 {
     FTPrincipal prinFT;
+    HiddenField hidXmlData;
+
+    public DefaultFormPageHeader PageHeader { get; set; }
+    public string CorpId { get; set; }
+    public int CurrentPageHeaderExtraColCount { get; set; }
 
     /// <summary>
     /// The hide argument is applied first, then overridden to false when a validated client user ID

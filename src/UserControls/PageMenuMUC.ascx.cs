@@ -9,8 +9,19 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using FT.TradingBL;
 using FT.GenericBL;
-public partial class UserControls_PageMenuMUC : System.Web.UI.UserControl
+public partial class PageMenuMUC : System.Web.UI.UserControl
 {
+    private static readonly string[] MenuNames = { "Forms", "Manage", "Enquiry", "Data", "Process", "Config", "Reports" };
+
+    /// <summary>
+    /// Chooses the menu (Forms, Manage, Enquiry, Data, Process, Config or Reports) that Page_Load
+    /// builds as PageMode 1 to 7. The mode is stored interned, as the literal Page_Load compares.
+    /// </summary>
+    public void CreatePageMenu(string strMenuName)
+    {
+        Session["PageMode"] = String.Intern((Array.IndexOf(MenuNames, strMenuName) + 1).ToString());
+    }
+
     /// <summary>
     /// A session without a user is redirected to the sign-out page. The menu is built only on the
     /// first load.

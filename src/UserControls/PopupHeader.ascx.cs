@@ -78,6 +78,15 @@ public partial class UserControls_PopupHeader : System.Web.UI.UserControl
         set { ViewState["popupHeight"] = value; }
         get { if (ViewState["popupHeight"] == null) { return 200; } else { return (int)ViewState["popupHeight"]; } }
     }
+    public PopupFormPageHeader PageHeader
+    {
+        set { ViewState["PageHeader"] = value; }
+        get { if (ViewState["PageHeader"] == null) { return PopupFormPageHeader.Convert; } else { return (PopupFormPageHeader)ViewState["PageHeader"]; } }
+    }
+    public void HideTopHeader()
+    {
+        divTopHeader.Visible = false;
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
     }

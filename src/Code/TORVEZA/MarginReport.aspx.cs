@@ -15,6 +15,7 @@ using FT.GenericBL;
 public partial class Reports_MarginReport : System.Web.UI.Page
 {
     MarginReportBL MarginRptBLObj;
+    protected string strReportStatus = string.Empty;
 
     /// <summary>
     /// Header settings are applied on every request. The popup header is set up only on the first
@@ -65,13 +66,12 @@ public partial class Reports_MarginReport : System.Web.UI.Page
         mvMarginReport.Visible = false;
     }
     /// <summary>
-    /// The bind step may set mvMarginReport.Visible to true, but the line after it sets it back to
-    /// false. After Submit, the report view therefore ends up hidden.
+    /// The old result is hidden first; the bind step then shows the report view when it has rows.
     /// </summary>
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        BindReportType();
         mvMarginReport.Visible = false;
+        BindReportType();
     }
     /// <summary>
     /// The radio list value "1" chooses the utilized-margin report, and any other value, in
