@@ -98,6 +98,15 @@ public class MobileMarginReportTests
     }
 
     [Fact]
+    public void AFailedReportLeavesItsExceptionInTheErrorLog()
+    {
+        Browser b = SignedIn().Get(Page + "?Product=NETNET&UserId=NOBODY&GroupId=G9&DealerCode=X&GroupCode=Y");
+
+        Assert.Empty(b.Options("cmbPeriodicity"));
+        Assert.Contains("MarginReport.aspx Page_Load: NullReferenceException", File.ReadAllText(Path.Combine(site.SiteDir, "App_Data", "ErrorLog.txt")));
+    }
+
+    [Fact]
     public void TypeTwoShowsThePeriodicitysSummaryNineToAPage()
     {
         Browser b = SignedIn().Get(NetNet).PostEvent("rdReportType$1", ("rdReportType", "2"));
