@@ -203,6 +203,7 @@ public class MobileMarginReportTests
     {
         Browser b = SignedIn(footerType: "IndirectClient").Get(NetNet);
         Assert.Equal("I have read this form and accept its terms.", b.Text("FUC_lblFooterMessage"));
+        Assert.Equal("Accept", b.Text("FUC_LnkFooterAccept"));
 
         b.PostEvent("FUC$LnkFooterAccept", ("FUC$hidChkIsAccept", "0"));
         Assert.Equal("0", site.Sqlite("SELECT COUNT(*) FROM FooterDetails WHERE Fk_LoginId = 1;"));
