@@ -1759,7 +1759,6 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
         divExport.Visible = ViewControls;
         imgExport.Visible = CSVReport;
         btnEmail.Visible = EmailReport;
-        divCount.Visible = CustomPaging;
     }
 
     /// <summary>
