@@ -81,11 +81,11 @@ public partial class Reports_MarginReport : FT.BasePage
                         else
                         {
                             GetMarginReportParameters();
-                            if (FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, 0) != strKey)
-                            {
-                                lblMessage.Text = "Key passed is incorrect or blank";
-                                return;
-                            }
+                        }
+                        if (FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, 0) != strKey)
+                        {
+                            lblMessage.Text = "Key passed is incorrect or blank";
+                            return;
                         }
                     }
 
@@ -139,7 +139,7 @@ public partial class Reports_MarginReport : FT.BasePage
                 {
 
                     DataView dv = dtDetails.DefaultView;
-                    string filter = "nPeriodicity = " + Convert.ToString(Request.QueryString["Periodicity"]);
+                    string filter = "nPeriodicity = " + Convert.ToInt64(Convert.ToString(Request.QueryString["Periodicity"]));
                     dv.RowFilter = filter;
                     DataTable dt = dv.ToTable();
 
@@ -405,7 +405,7 @@ public partial class Reports_MarginReport : FT.BasePage
 
         if (dtMarginReport == null)
         {
-            FTReportGridUC1.ViewControls = false;
+            (intReportType == 1 ? FTReportGridUC1 : FTReportGridUC2).ViewControls = false;
         }
         return dtMarginReport;
 

@@ -637,14 +637,10 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
         get { if (ViewState["ShowApprove"] == null) { return false; } else return (bool)ViewState["ShowApprove"]; }
     }
 
-    /// <summary>
-    /// This getter returns false in both branches, so a value that has been set is never reported
-    /// back.
-    /// </summary>
     public bool ShowDifferenceAmount
     {
         set { ViewState["ShowDifferenceAmount"] = value; }
-        get { if (ViewState["ShowDifferenceAmount"] == null) { return false; } else return false; }
+        get { if (ViewState["ShowDifferenceAmount"] == null) { return false; } else return (bool)ViewState["ShowDifferenceAmount"]; }
     }
 
     public bool ShowOdinTrdRefKeyUpdateAudit
@@ -1094,12 +1090,17 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
     }
 
     /// <summary>
-    /// A DataRow is not serializable. Setting this and then saving view state will fail.
+    /// A DataRow is not serializable, so view state keeps the row in a one-row copy of its table.
     /// </summary>
     public System.Data.DataRow CompFrm
     {
-        set { ViewState["CompFrm"] = value; }
-        get { return (System.Data.DataRow)ViewState["CompFrm"]; }
+        set
+        {
+            System.Data.DataTable dtCompFrm = null;
+            if (value != null) { dtCompFrm = value.Table.Clone(); dtCompFrm.ImportRow(value); }
+            ViewState["CompFrm"] = dtCompFrm;
+        }
+        get { return ViewState["CompFrm"] == null ? null : ((System.Data.DataTable)ViewState["CompFrm"]).Rows[0]; }
     }
 
     public bool CompRow

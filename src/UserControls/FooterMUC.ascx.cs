@@ -93,8 +93,7 @@ public partial class UserControls_FooterMUC : System.Web.UI.UserControl
             // Only the first alert row is shown.
             if (objDS.Tables[0].Rows.Count > 0)
             {
-                // The alert text is put into the HTML without encoding.
-                NewData.InnerHtml = "<span><b> " + objDS.Tables[0].Rows[0]["Alert_Desc"].ToString() + "</b></span>";
+                NewData.InnerHtml = "<span><b> " + HttpUtility.HtmlEncode(objDS.Tables[0].Rows[0]["Alert_Desc"].ToString()) + "</b></span>";
             }
         }
 

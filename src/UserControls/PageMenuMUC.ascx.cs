@@ -155,47 +155,45 @@ public partial class PageMenuMUC : System.Web.UI.UserControl
                     {
                         if (pMode == 1)
                         {
-                            strFormMenu = "";
-                            // Each pass replaces InnerHtml, so the container keeps only the last
-                            // top-level entry with its subtree.
-                            strFormMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            FormMenu.InnerHtml = MenuLoop(strFormMenu, dr2);
+                            strFormMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strFormMenu = MenuLoop(strFormMenu, dr2);
+                            FormMenu.InnerHtml = strFormMenu;
                         }
                         else if (pMode == 2)
                         {
-                            strManageMenu = "";
-                            strManageMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            ManageMenu.InnerHtml = MenuLoop(strManageMenu, dr2);
+                            strManageMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strManageMenu = MenuLoop(strManageMenu, dr2);
+                            ManageMenu.InnerHtml = strManageMenu;
                         }
                         else if (pMode == 3)
                         {
-                            strEnquiryMenu = "";
-                            strEnquiryMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            EnquiryMenu.InnerHtml = MenuLoop(strEnquiryMenu, dr2);
+                            strEnquiryMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strEnquiryMenu = MenuLoop(strEnquiryMenu, dr2);
+                            EnquiryMenu.InnerHtml = strEnquiryMenu;
                         }
                         else if (pMode == 4)
                         {
-                            strDataMenu = "";
-                            strDataMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            DataMenu.InnerHtml = MenuLoop(strDataMenu, dr2);
+                            strDataMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strDataMenu = MenuLoop(strDataMenu, dr2);
+                            DataMenu.InnerHtml = strDataMenu;
                         }
                         else if (pMode == 5)
                         {
-                            strProcessMenu = "";
-                            strProcessMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            ProcessMenu.InnerHtml = MenuLoop(strProcessMenu, dr2);
+                            strProcessMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strProcessMenu = MenuLoop(strProcessMenu, dr2);
+                            ProcessMenu.InnerHtml = strProcessMenu;
                         }
                         else if (pMode == 6)
                         {
-                            strConfigMenu = "";
-                            strConfigMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            ConfigMenu.InnerHtml = MenuLoop(strConfigMenu, dr2);
+                            strConfigMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strConfigMenu = MenuLoop(strConfigMenu, dr2);
+                            ConfigMenu.InnerHtml = strConfigMenu;
                         }
                         else if (pMode == 7)
                         {
-                            strReportMenu = "";
-                            strReportMenu = "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
-                            ReportMenu.InnerHtml = MenuLoop(strReportMenu, dr2);
+                            strReportMenu += "<a href='#'> " + dr[i]["DisplayName"] + "</a>";
+                            strReportMenu = MenuLoop(strReportMenu, dr2);
+                            ReportMenu.InnerHtml = strReportMenu;
                         }
                     }
                     
@@ -247,19 +245,16 @@ public partial class PageMenuMUC : System.Web.UI.UserControl
 
                                      for (int l = 0; l < drMenuLevel3.Length; l++)
                                      {
-                                         // Child nodes are looked up with index k for both levels.
-                                         // This works only when the matching child sits at that
-                                         // same position.
-                                         if (objTV.Nodes[k].Nodes[k].ParentId == Convert.ToInt32(drMenuLevel3[l]["ParentID"]))
+                                         // The level-3 pages go under the level-2 node just added.
+                                         if (objTV.Nodes[k].Nodes[objTV.Nodes[k].Nodes.Count - 1].ParentId == Convert.ToInt32(drMenuLevel3[l]["ParentID"]))
                                          {
-                                             objTV.Nodes[k].Nodes[k].Nodes.Add(new FTTreeNode() { NodeText = Convert.ToString(drMenuLevel3[l]["DisplayName"]), NodeValue = Convert.ToString(drMenuLevel3[l]["Page_URL"]) });
+                                             objTV.Nodes[k].Nodes[objTV.Nodes[k].Nodes.Count - 1].Nodes.Add(new FTTreeNode() { NodeText = Convert.ToString(drMenuLevel3[l]["DisplayName"]), NodeValue = Convert.ToString(drMenuLevel3[l]["Page_URL"]) });
                                          }
-                                         objTV.Nodes[k].Nodes.Add(new FTTreeNode() { NodeText = Convert.ToString(drMenuLevel3[l]["DisplayName"]), NodeValue = Convert.ToString(drMenuLevel3[l]["Page_URL"]), ParentId = Convert.ToInt32(drMenuLevel3[l]["ParentID"]) });
                                      }
                                  }
                                  else
                                  {
-                                     objTV.Nodes[k].NodeValue = Convert.ToString(drMenuLevel2[j]["Page_URL"]);
+                                     objTV.Nodes[k].Nodes.Add(new FTTreeNode() { NodeText = Convert.ToString(drMenuLevel2[j]["DisplayName"]), NodeValue = Convert.ToString(drMenuLevel2[j]["Page_URL"]), ParentId = Convert.ToInt32(drMenuLevel2[j]["ParentID"]) });
                                  }
                                 slNO = k;
                                 flag = true;

@@ -1,7 +1,7 @@
 <%-- Stand-in for the product's sign-in, which is not rebuilt. Given a user (dealer) id it reads
      that user from the database and sets the session state the sign-in sets, with no password
-     check, then goes to ReturnUrl (default: the mobile margin page, opened for that user as the
-     trading product opens it). FooterType (a footer type
+     check, then goes to ReturnUrl (default: the mobile margin page, opened for that user, with the
+     user's key, as the trading product opens it). FooterType (a footer type
      name or code) sets the user's footer type; the default footer otherwise. --%>
 <%@ Page Language="C#" %>
 <%@ Assembly Name="Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756" %>
@@ -40,7 +40,8 @@
             int intLoginId = Convert.ToInt32(drUser["LoginId"]);
             strDefaultUrl = "~/Code/TORVEZA/MarginReportM.aspx?Product=NETNET&UserId=" + Server.UrlEncode(Convert.ToString(drUser["DealerId"]))
                 + "&GroupId=" + Server.UrlEncode(Convert.ToString(drUser["GroupId"])) + "&DealerCode=" + Server.UrlEncode(Convert.ToString(drUser["UserCode"]))
-                + "&GroupCode=" + Server.UrlEncode(Convert.ToString(drUser["GroupCode"]));
+                + "&GroupCode=" + Server.UrlEncode(Convert.ToString(drUser["GroupCode"]))
+                + "&Key=" + Server.UrlEncode(FT.iNetNet.CommonMethods.GetSessionId(Convert.ToString(drUser["DealerId"]), Convert.ToString(drUser["GroupId"]), 0));
             Session["User"] = new FT.FTPrincipal { UserId = intLoginId };
             Session["UserID"] = Convert.ToString(drUser["DealerId"]);
             Session["LoginMenuMaster"] = Query(conn, "SELECT ID, Fk_LoginType_Id, DisplayMode, MenuLevel, Fk_ParentId, ParentID, DisplayName, Page_URL, DisplayOrder FROM LoginMenu WHERE LoginId = @p0", intLoginId);

@@ -7,7 +7,7 @@ namespace MarginReport.Tests;
 public class MobileMarginReportTests
 {
     private const string Page = "/Code/TORVEZA/MarginReportM.aspx";
-    private const string NetNet = Page + "?Product=NETNET&UserId=U1&GroupId=G1&DealerCode=DC1&GroupCode=GC1";
+    private const string NetNet = Page + "?Product=NETNET&UserId=U1&GroupId=G1&DealerCode=DC1&GroupCode=GC1&Key=KEY-U1";
     private readonly SiteFixture site;
 
     public MobileMarginReportTests(SiteFixture site)
@@ -39,19 +39,22 @@ public class MobileMarginReportTests
     }
 
     [Fact]
-    public void AnotherProductNeedsTheUsersKey()
+    public void EachProductNeedsTheUsersKey()
     {
-        string other = Page + "?Product=ODIN&UserId=U1&GroupId=G1&DealerCode=DC1&GroupCode=GC1";
-        foreach (string key in new[] { "&Key=WRONG", "" })
+        foreach (string product in new[] { "ODIN", "NETNET" })
         {
-            Browser refused = SignedIn().Get(other + key);
-            Assert.Equal("Key passed is incorrect or blank", refused.Text("lblMessage"));
-            Assert.Empty(refused.Options("cmbPeriodicity"));
-        }
+            string other = Page + "?Product=" + product + "&UserId=U1&GroupId=G1&DealerCode=DC1&GroupCode=GC1";
+            foreach (string key in new[] { "&Key=WRONG", "" })
+            {
+                Browser refused = SignedIn().Get(other + key);
+                Assert.Equal("Key passed is incorrect or blank", refused.Text("lblMessage"));
+                Assert.Empty(refused.Options("cmbPeriodicity"));
+            }
 
-        Browser opened = SignedIn().Get(other + "&Key=KEY-U1");
-        Assert.Equal("", opened.Text("lblMessage"));
-        Assert.Equal(3, opened.Options("cmbPeriodicity").Count);
+            Browser opened = SignedIn().Get(other + "&Key=KEY-U1");
+            Assert.Equal("", opened.Text("lblMessage"));
+            Assert.Equal(3, opened.Options("cmbPeriodicity").Count);
+        }
     }
 
     [Fact]
@@ -90,7 +93,7 @@ public class MobileMarginReportTests
     [Fact]
     public void NoReportWhenTheRequestCannotBeQueued()
     {
-        Browser b = new Browser(site).SignIn("U2").Get(Page + "?Product=NETNET&UserId=U2&GroupId=G2&DealerCode=DC2&GroupCode=GC2")
+        Browser b = new Browser(site).SignIn("U2").Get(Page + "?Product=NETNET&UserId=U2&GroupId=G2&DealerCode=DC2&GroupCode=GC2&Key=KEY-U2")
             .Post(("rdReportType", "1"), ("btnSubmit", "Submit"));
 
         Assert.Empty(b.Grid("FTReportGridUC1_grdView"));
@@ -100,7 +103,7 @@ public class MobileMarginReportTests
     [Fact]
     public void AFailedReportLeavesItsExceptionInTheErrorLog()
     {
-        Browser b = SignedIn().Get(Page + "?Product=NETNET&UserId=NOBODY&GroupId=G9&DealerCode=X&GroupCode=Y");
+        Browser b = SignedIn().Get(Page + "?Product=NETNET&UserId=GONE&GroupId=G9&DealerCode=X&GroupCode=Y&Key=KEY-GONE");
 
         Assert.Empty(b.Options("cmbPeriodicity"));
         Assert.Contains("MarginReport.aspx Page_Load: NullReferenceException", File.ReadAllText(Path.Combine(site.SiteDir, "App_Data", "ErrorLog.txt")));
@@ -175,7 +178,11 @@ public class MobileMarginReportTests
         string menu = b.Tag("PMUC1_ReportMenu") + b.Text("PMUC1_ReportMenu");
         Assert.Contains("<a href=\"/Code/TORVEZA/MarginReportM.aspx\">Margin Report</a>", b.Html);
         Assert.Contains("<a href=\"/Code/TORVEZA/TradeBook.aspx\">Trade Book</a>", b.Html);
+        Assert.Contains("<a href=\"#\">Ledgers</a><ul style=\"display:none\"><li><a href=\"/Code/TORVEZA/Ledger.aspx\">Ledger</a></li>"
+            + "<li onmouseover=\"this.lastChild.style.display='block'\"><a href=\"#\">Statements</a><ul style=\"display:none\">"
+            + "<li><a href=\"/Code/TORVEZA/Daily.aspx\">Daily</a></li></ul></li></ul></li></ul>", b.Html);
         Assert.Contains("Reports", menu);
+        Assert.Contains("<a href=\"/Code/TORVEZA/Payout.aspx\">Payout</a>", b.Html);
     }
 
     [Fact]
@@ -192,7 +199,7 @@ public class MobileMarginReportTests
         Assert.Null(b.Tag("FUC_pnlWhatsNew").NullIfEmpty());
         Assert.Null(b.Tag("FUC_LnkFooterAccept").NullIfEmpty());
 
-        Assert.Equal("Newest alert for all", b.PostEvent("FUC$LnkWhatsNew").Text("FUC_NewData"));
+        Assert.Equal("Newest alert for <b>all</b>", b.PostEvent("FUC$LnkWhatsNew").Text("FUC_NewData"));
         Assert.Matches(@"^\d+\.\d+\.\d+\.\d+$", b.PostEvent("FUC$LnkVersion").Text("FUC_LblAppversion"));
         Assert.Null(b.Post(("FUC$btnVersionOk", "OK")).Tag("FUC_pnlVersion").NullIfEmpty());
         Assert.NotNull(b.PostEvent("FUC$LnkContactUs").Tag("FUC_pnlContactUs").NullIfEmpty());
