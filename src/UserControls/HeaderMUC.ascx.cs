@@ -51,13 +51,13 @@ public partial class UserControls_HeaderMUC : System.Web.UI.UserControl
             // other page shows it.
             if (PageHeader == DefaultFormPageHeader.Dashboard &&  CorpId == "CMSService")
             {
-                ToolBarHideShow(false, Convert.ToString("tbCMSServiceCCMDash"), CurrentPageHeaderExtraColCount);
+                ToolBarHideShow(false, "tbCMSServiceCCMDash", CurrentPageHeaderExtraColCount);
                 hid_CurrentPageHeaderExtraColCount.Visible = true;
                 hid_CurrentPageHeaderExtraColCount.Value = Convert.ToString(CurrentPageHeaderExtraColCount);
             }
             else if (PageHeader == DefaultFormPageHeader.Workflow && CorpId == "CMSService")
             {
-                ToolBarHideShow(false, Convert.ToString("tbCMSServiceCCM"), CurrentPageHeaderExtraColCount);
+                ToolBarHideShow(false, "tbCMSServiceCCM", CurrentPageHeaderExtraColCount);
                 hid_CurrentPageHeaderExtraColCount.Visible = true;
                 hid_CurrentPageHeaderExtraColCount.Value = Convert.ToString(CurrentPageHeaderExtraColCount);
             }
@@ -107,15 +107,15 @@ public partial class UserControls_HeaderMUC : System.Web.UI.UserControl
 
             hidxmldatapreviousdata.Value = Session[SessionHelper.PreXmlDatapreviousdata] == null ? "" : (string)Session[SessionHelper.PreXmlDatapreviousdata];
 
-            String Doson = "true";
+            String strShowInsLink = "true";
 
             if (Session[SessionHelper.DisableAccept] != null)
             {
                 // The disable-accept flag is inverted: "true" hides insLink.
-                Doson = ((string)(Session[SessionHelper.DisableAccept])) == "true"? "false":"true";
+                strShowInsLink = (string)Session[SessionHelper.DisableAccept] == "true"? "false":"true";
             }
 
-            insLink.Visible = Doson == "true" ? true : false;
+            insLink.Visible = strShowInsLink == "true";
             hidXmlData = (HiddenField)CurrentPageHeaderValues.FindControl("hidControlXmlData");
             // When no XML data is in session, the marker "!" is written instead of an empty value.
             hidXmlData.Value = Session[SessionHelper.ControlXmlData] == null ? "!" : (string)Session[SessionHelper.ControlXmlData];
