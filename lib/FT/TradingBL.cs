@@ -26,7 +26,7 @@ namespace FT.TradingBL
     public static class Reports
     {
         /// <summary>All periodicities (segments) in GetMarginReport.</summary>
-        private const long AllPeriodicities = 32767;
+        public const long AllPeriodicities = 32767;
 
         /// <summary>The segments the user and group trade in: nPeriodicity, PeriodicityName, nMarketSegmentId.</summary>
         public static DataTable GetSegmentForMarginReport(string strConn, string strUserId, string strGroupId)

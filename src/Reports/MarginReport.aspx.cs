@@ -45,15 +45,15 @@ public partial class Reports_MarginReport : FT.BasePage
         const string METHOD_NAME = "Page_Load";
         try
         {
-            ((FTReportGridUC)FTReportGridUC1).gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC1_gvPageEvent);
-            ((FTReportGridUC)FTReportGridUC1).gvRowEvent += new EventHandler<GridViewRowEventArgs>(FTReportGridUC1_gvRowEvent);
-            ((FTReportGridUC)FTReportGridUC1).gvExportEvent += new EventHandler<ImageClickEventArgs>(FTReportGridUC1_gvExportEvent);
-            ((FTReportGridUC)FTReportGridUC1).gvEmailEvent += new EventHandler<EventArgs>(FTReportGridUC1_gvEmailEvent);
+            FTReportGridUC1.gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC1_gvPageEvent);
+            FTReportGridUC1.gvRowEvent += new EventHandler<GridViewRowEventArgs>(FTReportGridUC1_gvRowEvent);
+            FTReportGridUC1.gvExportEvent += new EventHandler<ImageClickEventArgs>(FTReportGridUC1_gvExportEvent);
+            FTReportGridUC1.gvEmailEvent += new EventHandler<EventArgs>(FTReportGridUC1_gvEmailEvent);
 
-            ((FTReportGridUC)FTReportGridUC2).gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC2_gvPageEvent);
-            ((FTReportGridUC)FTReportGridUC2).gvRowEvent += new EventHandler<GridViewRowEventArgs>(FTReportGridUC2_gvRowEvent);
-            ((FTReportGridUC)FTReportGridUC2).gvExportEvent += new EventHandler<ImageClickEventArgs>(FTReportGridUC2_gvExportEvent);
-            ((FTReportGridUC)FTReportGridUC2).gvEmailEvent += new EventHandler<EventArgs>(FTReportGridUC2_gvEmailEvent);
+            FTReportGridUC2.gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC2_gvPageEvent);
+            FTReportGridUC2.gvRowEvent += new EventHandler<GridViewRowEventArgs>(FTReportGridUC2_gvRowEvent);
+            FTReportGridUC2.gvExportEvent += new EventHandler<ImageClickEventArgs>(FTReportGridUC2_gvExportEvent);
+            FTReportGridUC2.gvEmailEvent += new EventHandler<EventArgs>(FTReportGridUC2_gvEmailEvent);
 
             IsMobileRequest = Utility.IsMobileDevice();
             IsTabletRequest = Utility.IsTabletDevice();
@@ -63,7 +63,7 @@ public partial class Reports_MarginReport : FT.BasePage
 
             if (IsMobileRequest)
             {
-                ((PageMenuMUC)PMUC1).CreatePageMenu("Reports");
+                PMUC1.CreatePageMenu("Reports");
                 SetColumnAttributes();
             }
 
@@ -74,7 +74,7 @@ public partial class Reports_MarginReport : FT.BasePage
                 {
                     if (Request["Product"] != null)
                     {
-                        if (Request["Product"].ToString().ToUpper() == "NETNET")
+                        if (Request["Product"].ToUpper() == "NETNET")
                         {
                             GetMarginReportParameters();
                         }
@@ -139,14 +139,12 @@ public partial class Reports_MarginReport : FT.BasePage
                 {
 
                     DataView dv = dtDetails.DefaultView;
-                    string filter = "nPeriodicity = " + Convert.ToInt64(Convert.ToString(Request.QueryString["Periodicity"]));
-                    dv.RowFilter = filter;
+                    dv.RowFilter = "nPeriodicity = " + Convert.ToInt64(Convert.ToString(Request.QueryString["Periodicity"]));
                     DataTable dt = dv.ToTable();
 
                     if (dt != null && dt.Rows.Count > 0)
                     {
-                        string selval = Convert.ToString(dt.Rows[0]["nPeriodicity"]);
-                        cmbPeriodicity.Value = selval;
+                        cmbPeriodicity.Value = Convert.ToString(dt.Rows[0]["nPeriodicity"]);
                     }
                     rdReportType.SelectedValue = "2";
 
@@ -207,8 +205,8 @@ public partial class Reports_MarginReport : FT.BasePage
 
             if (intReportType == 1)
             {
-                intRptPeriodicity = 32767;
-                intMarketSegmentId = 32767;
+                intRptPeriodicity = Reports.AllPeriodicities;
+                intMarketSegmentId = Reports.AllPeriodicities;
                 mvMarginReport.ActiveViewIndex = 0;
             }
             else
@@ -220,8 +218,7 @@ public partial class Reports_MarginReport : FT.BasePage
                 }
                 DataTable dtDetails = FT.TradingBL.Reports.GetSegmentForMarginReport(objUser.UserInfo.OMConString, strUserId, strGroupId);
                 DataView dv = dtDetails.DefaultView;
-                string filter = "nPeriodicity = " + cmbPeriodicity.Value;
-                dv.RowFilter = filter;
+                dv.RowFilter = "nPeriodicity = " + cmbPeriodicity.Value;
                 DataTable dt = dv.ToTable();
 
                 if (dt != null && dt.Rows.Count > 0)
@@ -486,8 +483,7 @@ public partial class Reports_MarginReport : FT.BasePage
                     grdRow.Cells[intCount].ID = grdRow.Cells[intCount].Text;
                 }
 
-                string strResultText = ResourceManager.GetCultureSpecificNames(grdRow.Cells[intCount].Text);
-                grdRow.Cells[intCount].Text = strResultText;
+                grdRow.Cells[intCount].Text = ResourceManager.GetCultureSpecificNames(grdRow.Cells[intCount].Text);
             }
         }
 
@@ -664,12 +660,12 @@ public partial class Reports_MarginReport : FT.BasePage
             FTReportGridUC1.BorderWidth = 1;
             string strTmpFileName = "MarginReport";
 
-            DataTable dtTradeHistory = BindMarginReport(strUserId, strGroupId, 32767, 1);
-            FTReportGridUC1.BindReportGrid(dtTradeHistory);
+            DataTable dtMarginReport = BindMarginReport(strUserId, strGroupId, Reports.AllPeriodicities, 1);
+            FTReportGridUC1.BindReportGrid(dtMarginReport);
             FTReportGridUC1.ReportGrid.RenderControl(htmlWrite);
             FTReportGridUC1.GridPaging = true;
 
-            FTReportGridUC1.ExportReportGrid(stringWrite, dtTradeHistory, strTmpFileName);
+            FTReportGridUC1.ExportReportGrid(stringWrite, dtMarginReport, strTmpFileName);
         }
         catch (Exception objException)
         {
@@ -745,12 +741,12 @@ public partial class Reports_MarginReport : FT.BasePage
             FTReportGridUC2.BorderWidth = 1;
             string strTmpFileName = "MarginReport";
 
-            DataTable dtTradeHistory = BindMarginReport(strUserId, strGroupId, Convert.ToInt64(cmbPeriodicity.Value), 2);
-            FTReportGridUC2.BindReportGrid(dtTradeHistory);
+            DataTable dtMarginReport = BindMarginReport(strUserId, strGroupId, Convert.ToInt64(cmbPeriodicity.Value), 2);
+            FTReportGridUC2.BindReportGrid(dtMarginReport);
             FTReportGridUC2.ReportGrid.RenderControl(htmlWrite);
             FTReportGridUC2.GridPaging = true;
 
-            FTReportGridUC2.ExportReportGrid(stringWrite, dtTradeHistory, strTmpFileName);
+            FTReportGridUC2.ExportReportGrid(stringWrite, dtMarginReport, strTmpFileName);
         }
         catch (Exception objException)
         {
