@@ -68,7 +68,7 @@ public partial class UserControls_PopupHeader : System.Web.UI.UserControl
     /// The popup size defaults are a width of 400 and a height of 200. The margin page overrides
     /// them with 900 and 500.
     /// </summary>
-    public int  popupWindow
+    public int popupWidth
     {
         set { ViewState["popupWindow"] = value; }
         get { if (ViewState["popupWindow"] == null) { return 400; } else { return (int)ViewState["popupWindow"]; } }

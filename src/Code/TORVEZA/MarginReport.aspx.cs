@@ -34,7 +34,7 @@ public partial class Reports_MarginReport : System.Web.UI.Page
                 // by ';'. All these lists use the same field names in the same order: Trade_Date,
                 // Exchange, Client_Code, Trader_Id, Denomination.
                 PopupHeader1.sourceFields = "Trade_Date=txtRptDate;Exchange=cmbSegment;Client_Code=cmbClient;Trader_Id=cmbTrader;Denomination=cmbScripSeries";
-                PopupHeader1.popupWindow = 900;
+                PopupHeader1.popupWidth = 900;
                 PopupHeader1.popupHeight = 500;
                 PopupHeader1.imgControls = "Trade_Date=imgdtRptDate;Exchange=imgSegment;Client_Code=imgClient;Trader_Id=ImgTrader;Denomination=imgScrip";
                 PopupHeader1.controlType = "Trade_Date=date;Exchange=text_val;Client_Code=text_val;Trader_Id=small;Denomination=text_val";
@@ -96,8 +96,8 @@ public partial class Reports_MarginReport : System.Web.UI.Page
             // MarginRptBLObj is created again each time the report is bound. It is not kept
             // between requests.
             MarginRptBLObj = new MarginReportBL(Session["User"], strReportStatus);
-            int _rptType = Convert.ToInt32(rdReportType.SelectedValue);
-            dsMarginReport = MarginRptBLObj.FillMarginUtilized(0, _rptType);
+            int intReportType = Convert.ToInt32(rdReportType.SelectedValue);
+            dsMarginReport = MarginRptBLObj.FillMarginUtilized(0, intReportType);
             if (dsMarginReport != null)
             {
                 DataTable dtMarginReport = dsMarginReport.Tables[0];
@@ -118,14 +118,14 @@ public partial class Reports_MarginReport : System.Web.UI.Page
                         dr["Client_Code"] = "--ALL--";
                         dr["Fk_BranchMaster_Id"] = 0;
                         dt.Rows.InsertAt(dr, 0);
-                        DataRow _dr = dt.NewRow();
-                        _dr["Client_Code"] = "LIMITED_BY_SPEC_POA";
-                        _dr["Fk_BranchMaster_Id"] = 0;
-                        dt.Rows.InsertAt(_dr, 1);
-                        DataRow _dr1 = dt.NewRow();
-                        _dr1["Client_Code"] = "LIMITED_NOT_BY_SPEC_POA";
-                        _dr1["Fk_BranchMaster_Id"] = 0;
-                        dt.Rows.InsertAt(_dr1, 2);
+                        DataRow drLimitedBySpecPoa = dt.NewRow();
+                        drLimitedBySpecPoa["Client_Code"] = "LIMITED_BY_SPEC_POA";
+                        drLimitedBySpecPoa["Fk_BranchMaster_Id"] = 0;
+                        dt.Rows.InsertAt(drLimitedBySpecPoa, 1);
+                        DataRow drLimitedNotBySpecPoa = dt.NewRow();
+                        drLimitedNotBySpecPoa["Client_Code"] = "LIMITED_NOT_BY_SPEC_POA";
+                        drLimitedNotBySpecPoa["Fk_BranchMaster_Id"] = 0;
+                        dt.Rows.InsertAt(drLimitedNotBySpecPoa, 2);
                         cmbClient.DataSource = dt;
                         cmbClient.DataValueField = "Client_Code";
                         cmbClient.DataTextField = "Client_Code";
@@ -283,15 +283,15 @@ public partial class Reports_MarginReport : System.Web.UI.Page
         {
             DataSet dsMarginReport;
             MarginRptBLObj = new MarginReportBL(Session["User"], strReportStatus);
-            int _rptType = Convert.ToInt32(rdReportType.SelectedValue);
+            int intReportType = Convert.ToInt32(rdReportType.SelectedValue);
             // A segment value of "0" means nothing has been chosen. In that case the "NAME" layout
             // is refused and a prompt is shown.
-            bool flgby = true;
+            bool flgSegmentSelected = true;
             if (cmbSegment.SelectedValue == "0")
             {
-                flgby = false;
+                flgSegmentSelected = false;
             }
-            dsMarginReport = MarginRptBLObj.FillMarginReportTwo(0, _rptType);
+            dsMarginReport = MarginRptBLObj.FillMarginReportTwo(0, intReportType);
             if (dsMarginReport != null)
             {
                 DataTable dtMarginReport = dsMarginReport.Tables[0];
@@ -344,7 +344,7 @@ public partial class Reports_MarginReport : System.Web.UI.Page
                     }
                     else
                     {
-                        if (flgby)
+                        if (flgSegmentSelected)
                         {
                             hidRptType.Value = "MARGIN_UTILIZED";
                             lblMessage.Visible = false;
