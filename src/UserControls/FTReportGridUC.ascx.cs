@@ -320,7 +320,7 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
         {
             if (ViewState["FixedHeaderHeight"] != null)
             {
-                return (double)Convert.ToInt32(ViewState["FixedHeaderHeight"]);
+                return Convert.ToInt32(ViewState["FixedHeaderHeight"]);
             }
             return 0;
         }
@@ -852,7 +852,7 @@ public partial class FTReportGridUC : System.Web.UI.UserControl
         get
         {
             if (ViewState["StartDate"] == null)
-                return Convert.ToDateTime(DateTime.Now).AddDays(-7);
+                return DateTime.Now.AddDays(-7);
             else
                 return Convert.ToDateTime(ViewState["StartDate"].ToString());
         }
