@@ -139,7 +139,7 @@ public partial class Reports_MarginReport : FT.BasePage
                 {
 
                     DataView dv = dtDetails.DefaultView;
-                    dv.RowFilter = "nPeriodicity = " + Convert.ToInt64(Convert.ToString(Request.QueryString["Periodicity"]));
+                    dv.RowFilter = "nPeriodicity = " + Convert.ToInt64(Request.QueryString["Periodicity"]);
                     DataTable dt = dv.ToTable();
 
                     if (dt != null && dt.Rows.Count > 0)
