@@ -74,14 +74,7 @@ public partial class Reports_MarginReport : FT.BasePage
                 {
                     if (Request["Product"] != null)
                     {
-                        if (Request["Product"].ToUpper() == "NETNET")
-                        {
-                            GetMarginReportParameters();
-                        }
-                        else
-                        {
-                            GetMarginReportParameters();
-                        }
+                        GetMarginReportParameters();
                         if (FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, 0) != strKey)
                         {
                             lblMessage.Text = "Key passed is incorrect or blank";
